@@ -14,10 +14,9 @@ public class AdMobScript : MonoBehaviour
 		AdMobAndroid.createBanner (AdMobAndroidAd.smartBanner, AdMobAdPlacement.BottomCenter);
 		AdMobAndroid.hideBanner (false);
 
-		// The ready check's result is discarded, so the display call runs whether or not an
-		// interstitial is loaded.
-		AdMobAndroid.isInterstitalReady ();
-		AdMobAndroid.displayInterstital ();
+		// The interstitial is displayed only once the plug-in reports it loaded.
+		if (AdMobAndroid.isInterstitalReady ())
+			AdMobAndroid.displayInterstital ();
 		ModeSelector.GamesPlayedADMOB = PlayerPrefs.GetInt (ModeSelector.GAMESPLAYEDADMOB_KEY, ModeSelector.GamesPlayedADMOB);
 
 		// A new interstitial is requested only after six stored games, so it is ready for a later

@@ -139,12 +139,15 @@ public class CircleScript : MonoBehaviour
 	{
 		RandomMovingTimer += Time.deltaTime;
 		// The movement cycle lasts 80 seconds and then starts over.
-		if (RandomMovingTimer >= 80)
+		if (RandomMovingTimer >= 80) {
 			RandomMovingTimer = 0;
+			flag1 = flag2 = flag3 = flag4 = false;
+		}
 
-		// Walls start one by one at 15, 20, 25 and 30 seconds. Every later frame until 45 seconds
-		// issues another MoveTo for each started wall.
-		if (RandomMovingTimer >= 15) {
+		// Walls start one by one at 15, 20, 25 and 30 seconds, once a cycle: a wall's flag keeps its
+		// running pingpong from being replaced on later frames.
+		if (RandomMovingTimer >= 15 && !flag1) {
+			flag1 = true;
 
 			iTween.MoveTo (Wall1Holder,
 				iTween.Hash (
@@ -156,7 +159,8 @@ public class CircleScript : MonoBehaviour
 		}
 
 		// "time" comes from WallSpeed1 for every wall, and only "speed" differs per wall.
-		if (RandomMovingTimer >= (20)) {
+		if (RandomMovingTimer >= (20) && !flag2) {
+			flag2 = true;
 
 			iTween.MoveTo (Wall2Holder,
 				iTween.Hash (
@@ -167,7 +171,8 @@ public class CircleScript : MonoBehaviour
 					"looptype", "pingpong"));		
 		}
 
-		if (RandomMovingTimer >= 25) {
+		if (RandomMovingTimer >= 25 && !flag3) {
+			flag3 = true;
 
 
 			iTween.MoveTo (Wall3Holder,
@@ -179,7 +184,8 @@ public class CircleScript : MonoBehaviour
 					"looptype", "pingpong"));
 		}
 
-		if (RandomMovingTimer >= 30) {
+		if (RandomMovingTimer >= 30 && !flag4) {
+			flag4 = true;
 
 
 			iTween.MoveTo (Wall4Holder,
@@ -191,8 +197,7 @@ public class CircleScript : MonoBehaviour
 					"looptype", "pingpong"));
 		}
 
-		// From 45 seconds the moving blocks above still run each frame, so Stop competes with
-		// fresh MoveTo calls until the timer wraps.
+		// From 45 seconds the walls stay where they stand until the cycle starts over.
 		if (RandomMovingTimer >= 45) {
 
 			iTween.Stop (Wall1Holder);

@@ -25,11 +25,11 @@ public class Test55	: MonoBehaviour
 		// Num and Num2 are subtracted as margins from the view size.
 		var ObjWith = WorldWith - Num;
 		var ScaleX = transform.localScale;
-		ScaleX.x = ObjWith;
+		ScaleX.x = ObjWith / SpriteWith;
 		transform.localScale = ScaleX;
 		var ObjHeigh = WorldHeigh - Num2;
 		var ScaleY = transform.localScale;
-		ScaleY.y = ObjHeigh;
+		ScaleY.y = ObjHeigh / SpriteHeigh;
 		transform.localScale = ScaleY;
 	}
 }

@@ -126,7 +126,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CircleScriptMovesTheHoldersFrom15SecondsStopsThemFrom45AndRecolours ()
+	public void CircleScriptMovesTheHoldersOnceFrom15SecondsStopsThemFrom45AndRecolours ()
 	{
 		Player.RushModeON = true;
 		var circle = Circle<CircleScript> ();
@@ -137,19 +137,26 @@ public class GameTests
 
 		Run (14.9f);
 		Assert.Equal (0, circle.Wall1Holder.transform.position.y);
+		circle.WallSpeed1 = 0.5f;
 		Run (0.5f);
 		Assert.InRange (circle.Wall1Holder.transform.position.y, -0.3f, -0.01f);
 		Assert.NotEqual (new Color (1, 1, 1, 1), circle.CircleBackground.color);
 		foreach (var sprite in new[] { circle.Circle, circle.Wall1, circle.Wall4OP })
 			Assert.Equal (circle.CircleBackground.color, sprite.color);
 
-		Run (29.7f);
+		// Down to -0.7 in 1.4 s, then back up: a move started once, not replaced each frame.
+		Run (2);
+		Assert.InRange (circle.Wall1Holder.transform.position.y, -0.3f, -0.1f);
+
+		Run (27.7f);
 		var holders = new[] { circle.Wall1Holder, circle.Wall2Holder, circle.Wall3Holder, circle.Wall4Holder };
 		foreach (var holder in holders)
 			holder.transform.position = new Vector3 (0, 0, 0);
 		Run (1);
 		foreach (var holder in holders)
 			Assert.Equal (new Vector3 (0, 0, 0), holder.transform.position);
+		Run (50);
+		Assert.True (circle.Wall1Holder.transform.position.y < -0.05f, "the walls move again after the 80 s cycle starts over");
 	}
 
 	[Fact]
@@ -223,14 +230,14 @@ public class GameTests
 		Screen.width = 1920;
 		Screen.height = 1080;
 		var sprite = Add<SpriteRenderer> ();
-		sprite.sprite = new Sprite ();
+		sprite.sprite = new Sprite { bounds = new Bounds { size = new Vector3 (2, 4, 0) } };
 		var fit = sprite.gameObject.AddComponent<Test55> ();
 		fit.Num = 1;
 		fit.Num2 = 2;
 		var bare = Add<Test55> ();
 		Run (0.02f);
-		Assert.Equal (16.78, sprite.transform.localScale.x, 2);
-		Assert.Equal (8, sprite.transform.localScale.y, 4);
+		Assert.Equal (8.39, sprite.transform.localScale.x, 2);
+		Assert.Equal (2, sprite.transform.localScale.y, 4);
 		Assert.Equal (new Vector3 (1, 1, 1), bare.transform.localScale);
 	}
 
