@@ -212,14 +212,13 @@ public class CircleScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		var TRUE = true;
 		RandomSpeedTimer += Time.deltaTime;
 		if (RandomSpeedTimer >= 10) {
 			RandomSpeedTimer = 0;
 			RandomSpeedGenerator ();
 		}
 
-		if (ChangeColor == TRUE) {
+		if (ChangeColor) {
 
 			ChangeColorFun ();
 		}

@@ -57,8 +57,6 @@ public class CircleScript2 : MonoBehaviour
 
 	void Update ()
 	{
-		var TRUE = true;
-
 		Timer += Time.deltaTime;
 
 		// The target colour is rerolled every two seconds.
@@ -75,7 +73,7 @@ public class CircleScript2 : MonoBehaviour
 			flag1 = true;
 			// The flag is set just before the test, so this branch always runs when the outer
 			// condition holds.
-			if (flag1 == TRUE) {
+			if (flag1) {
 				t = 0;
 				t += Time.deltaTime;
 				flag1 = false;
@@ -106,7 +104,7 @@ public class CircleScript2 : MonoBehaviour
 		if (Player.Score == UnityEngine.Random.Range (10, 30)) {
 		
 			flag2 = true;
-			if (flag2 == TRUE) {
+			if (flag2) {
 				flag2 = false;
 				iTween.MoveTo (Wall2Holder,
 					iTween.Hash (
@@ -121,7 +119,7 @@ public class CircleScript2 : MonoBehaviour
 		if (Player.Score == UnityEngine.Random.Range (15, 30)) {
 		
 			flag3 = true;
-			if (flag3 == TRUE) {
+			if (flag3) {
 				flag3 = false;
 				iTween.MoveTo (Wall3Holder,
 					iTween.Hash (
@@ -136,7 +134,7 @@ public class CircleScript2 : MonoBehaviour
 		if (Player.Score == UnityEngine.Random.Range (20, 30)) {
 
 			flag4 = true;
-			if (flag4 == TRUE) {
+			if (flag4) {
 				flag4 = false;
 				iTween.MoveTo (Wall4Holder,
 					iTween.Hash (
@@ -150,7 +148,7 @@ public class CircleScript2 : MonoBehaviour
 		//STOP HOLDER1
 		if (Player.Score == UnityEngine.Random.Range (15, 40)) {
 			flag1 = true; 
-			if (flag1 == TRUE) {
+			if (flag1) {
 				iTween.Stop (Wall1Holder);
 				flag1 = false;
 			}
@@ -159,7 +157,7 @@ public class CircleScript2 : MonoBehaviour
 		//STOP HOLDER2
 		if (Player.Score == UnityEngine.Random.Range (15, 40)) {
 			flag2 = true;
-			if (flag2 == TRUE) {
+			if (flag2) {
 				iTween.Stop (Wall2Holder);
 				flag2 = false;
 			}
@@ -167,7 +165,7 @@ public class CircleScript2 : MonoBehaviour
 		//STOP HOLDER3
 		if (Player.Score == UnityEngine.Random.Range (15, 40)) {
 			flag3 = true;
-			if (flag3 == TRUE) {
+			if (flag3) {
 				iTween.Stop (Wall3Holder);
 				flag3 = false;
 			}
@@ -176,7 +174,7 @@ public class CircleScript2 : MonoBehaviour
 		//STOP HOLDER4
 		if (Player.Score == UnityEngine.Random.Range (15, 40)) {
 			flag4 = true;
-			if (flag4 == TRUE) {
+			if (flag4) {
 				iTween.Stop (Wall4Holder);	
 				flag4 = false;
 			}
@@ -186,7 +184,7 @@ public class CircleScript2 : MonoBehaviour
 		//ROTATE1
 		if (Player.Score == UnityEngine.Random.Range (40, 70)) {
 			flag1 = true;
-			if (flag1 == TRUE) {
+			if (flag1) {
 				t = 0;
 				t += Time.deltaTime;
 				flag1 = false;
@@ -213,7 +211,7 @@ public class CircleScript2 : MonoBehaviour
 		//ROTATE2
 		if (Player.Score == 30) {
 			flag2 = true;
-			if (flag2 == TRUE) {
+			if (flag2) {
 				flag2 = false;
 				t = 0;
 				t += Time.deltaTime;
@@ -242,7 +240,7 @@ public class CircleScript2 : MonoBehaviour
 		//HOLDER1
 		if (Player.Score == 35) {
 			flag1 = true;
-			if (flag1 == TRUE) {
+			if (flag1) {
 				t = 0;
 				t += Time.deltaTime;
 				flag1 = false;
@@ -270,7 +268,7 @@ public class CircleScript2 : MonoBehaviour
 		if (Player.Score == 36) {
 		
 			flag2 = true;
-			if (flag2 == TRUE) {
+			if (flag2) {
 				flag2 = false;
 				iTween.MoveTo (Wall2Holder,
 					iTween.Hash (
@@ -285,7 +283,7 @@ public class CircleScript2 : MonoBehaviour
 		if (Player.Score == 37) {
 		
 			flag3 = true;
-			if (flag3 == TRUE) {
+			if (flag3) {
 				flag3 = false;
 				iTween.MoveTo (Wall3Holder,
 					iTween.Hash (
@@ -300,7 +298,7 @@ public class CircleScript2 : MonoBehaviour
 		if (Player.Score == 38) {
 		
 			flag4 = true;
-			if (flag4 == TRUE) {
+			if (flag4) {
 				flag4 = false;
 				iTween.MoveTo (Wall4Holder,
 					iTween.Hash (

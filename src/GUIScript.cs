@@ -20,9 +20,7 @@ public class GUIScript : MonoBehaviour
 	/// </summary>
 	void OnGUI ()
 	{
-		var TRUE = true;
-
-		if (Player.gameover == TRUE)
+		if (Player.gameover)
 			RunAgain.SetActive (true);
 
 		else

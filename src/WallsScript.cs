@@ -42,8 +42,7 @@ public class WallsScript	: MonoBehaviour
 	/// wall 4 right.
 	/// </summary>
 	public void  MoveWalls (){
-		const bool x1 = true;
-		if(Player.MoveWall1 == x1)
+		if(Player.MoveWall1)
 		{
 			Wall1.SetActive(true);
 			// For example, at 60 fps each frame moves the wall about 0.033 units.
@@ -55,8 +54,7 @@ public class WallsScript	: MonoBehaviour
 		// The check runs every frame after the move, so a wall already past -1 moves one step and
 		// its flag clears; the wall stays active where it stopped.
 		if(!(Wall1.transform.position.y > -1)) Player.MoveWall1 = false;
-		const bool x2 = true;
-		if(Player.MoveWall2 == x2)
+		if(Player.MoveWall2)
 		{
 			Wall2.SetActive(true);
 			var MyX1 = Wall2.transform.position.x - Time.deltaTime * 2;
@@ -65,8 +63,7 @@ public class WallsScript	: MonoBehaviour
 			Wall2.transform.position = TempPos2;
 		} 
 		if(!(Wall2.transform.position.x > -1)) Player.MoveWall2 = false;
-		const bool x3 = true;
-		if(Player.MoveWall3 == x3)
+		if(Player.MoveWall3)
 		{
 			Wall3.SetActive(true);
 			var MyY1 = Wall3.transform.position.y + Time.deltaTime * 2;
@@ -75,8 +72,7 @@ public class WallsScript	: MonoBehaviour
 			Wall3.transform.position = TempPos3;
 		} 
 		if(!(Wall3.transform.position.y < 1)) Player.MoveWall3 = false;
-		const bool x4 = true;
-		if(Player.MoveWall4 == x4)
+		if(Player.MoveWall4)
 		{
 			Wall4.SetActive(true);
 			var MyX2 = Wall4.transform.position.x + Time.deltaTime * 2;
