@@ -25,8 +25,8 @@ public class CameraScript : MonoBehaviour
 		AdBuddizBinding.CacheAds ();
 		resolution = new Vector2 (Screen.width, Screen.height);
 		// Scale factors against a 480 by 680 reference layout, e.g. a 960-wide screen gives x = 2.
-		x = (Screen.width) / 480f;
-		y = (Screen.height) / 680f;
+		x = Screen.width / 480f;
+		y = Screen.height / 680f;
 
 	}
 
@@ -41,8 +41,8 @@ public class CameraScript : MonoBehaviour
 		// Recomputes the factors only when the screen size changes, such as on rotation.
 		if (Screen.width != resolution.x || Screen.height != resolution.y) {
 			resolution = new Vector2 (Screen.width, Screen.height);
-			x = (resolution.x) / 480;
-			y = (resolution.y) / 680;
+			x = resolution.x / 480;
+			y = resolution.y / 680;
 		}
 	}
 }

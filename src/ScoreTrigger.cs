@@ -36,7 +36,7 @@ public class ScoreTrigger	: MonoBehaviour
 	}
 	
 	public void  OnTriggerEnter2D ( Collider2D col  ){
-		if((col).gameObject.tag == "Bullet")
+		if(col.gameObject.tag == "Bullet")
 		{
 			Scored = true;
 			Player.Score ++;

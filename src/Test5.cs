@@ -9,10 +9,9 @@ public class Test5	: MonoBehaviour
 {
 	
 	public void  Start (){
-		var ToMove  = gameObject;
 		// Moves to x = 3 over four seconds after a one-second delay, then ping-pongs back and
 		// forth.
-		iTween.MoveTo(ToMove, new Hash{{"x",3}, {"time",4}, {"delay",1}, {"onupdate","myUpdateFunction"}, {"looptype","pingpong"}});
+		iTween.MoveTo(gameObject, new Hash{{"x",3}, {"time",4}, {"delay",1}, {"onupdate","myUpdateFunction"}, {"looptype","pingpong"}});
 	}
 	
 	public void  Update (){}

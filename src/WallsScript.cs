@@ -46,9 +46,8 @@ public class WallsScript	: MonoBehaviour
 		{
 			Wall1.SetActive(true);
 			// For example, at 60 fps each frame moves the wall about 0.033 units.
-			var MyY = Wall1.transform.position.y - Time.deltaTime * 2;
 			var TempPos1 = Wall1.transform.position;
-			TempPos1.y = MyY;
+			TempPos1.y -= Time.deltaTime * 2;
 			Wall1.transform.position = TempPos1;
 		} 
 		// The check runs every frame after the move, so a wall already past -1 moves one step and
@@ -57,27 +56,24 @@ public class WallsScript	: MonoBehaviour
 		if(Player.MoveWall2)
 		{
 			Wall2.SetActive(true);
-			var MyX1 = Wall2.transform.position.x - Time.deltaTime * 2;
 			var TempPos2 = Wall2.transform.position;
-			TempPos2.x = MyX1;
+			TempPos2.x -= Time.deltaTime * 2;
 			Wall2.transform.position = TempPos2;
 		} 
 		if(!(Wall2.transform.position.x > -1)) Player.MoveWall2 = false;
 		if(Player.MoveWall3)
 		{
 			Wall3.SetActive(true);
-			var MyY1 = Wall3.transform.position.y + Time.deltaTime * 2;
 			var TempPos3 = Wall3.transform.position;
-			TempPos3.y = MyY1;
+			TempPos3.y += Time.deltaTime * 2;
 			Wall3.transform.position = TempPos3;
 		} 
 		if(!(Wall3.transform.position.y < 1)) Player.MoveWall3 = false;
 		if(Player.MoveWall4)
 		{
 			Wall4.SetActive(true);
-			var MyX2 = Wall4.transform.position.x + Time.deltaTime * 2;
 			var TempPos4 = Wall4.transform.position;
-			TempPos4.x = MyX2;
+			TempPos4.x += Time.deltaTime * 2;
 			Wall4.transform.position = TempPos4;
 		} 
 		if(!(Wall4.transform.position.x < 1)) Player.MoveWall4 = false;
