@@ -44,7 +44,7 @@ public class CircleScript2 : MonoBehaviour
 	void Start ()
 	{
 
-		// Walls here are slower-ranged than in CircleScript, from 0.5 to 1.
+		// Walls here move faster than in CircleScript, from 0.5 to 1 unit a second.
 		WallSpeed1 = UnityEngine.Random.Range (0.5F, 1);
 		WallSpeed2 = UnityEngine.Random.Range (0.5F, 1);
 		WallSpeed3 = UnityEngine.Random.Range (0.5F, 1);
