@@ -159,7 +159,7 @@ public class CircleScript : MonoBehaviour
 		}
 
 		// "time" comes from WallSpeed1 for every wall, and only "speed" differs per wall.
-		if (RandomMovingTimer >= (20) && !flag2) {
+		if (RandomMovingTimer >= 20 && !flag2) {
 			flag2 = true;
 
 			iTween.MoveTo (Wall2Holder,
